@@ -72,8 +72,7 @@ namespace Bralerio.Shared.DataAccess
 
 		public void RollbackTransaction()
 		{
-			if(transaction != null)
-				transaction.Rollback();
+			transaction.Rollback();
 			transaction=null;
 		}
 
